@@ -18,6 +18,17 @@ public class GameManager : MonoBehaviour {
 	public void Awake(){
 		if(!GameManagerInitFlg){
 
+			// リザルト用テキスト 一行が一タイプ(Type_A~Type_F) 0:名前 1:説明('@'で改行)
+			TextAsset taResults = Resources.Load("CSV/ResultsText") as TextAsset;
+			string[] stRows = taResults.text.Trim().Split('\n');
+			LoadResultsText = new string[stRows.Length, 2];
+			for(int i = 0; i < stRows.Length; ++i){
+				string[] stColumns = stRows[i].Trim().Split(',');
+				LoadResultsText[i, 0] = stColumns[0];
+				LoadResultsText[i, 1] = stColumns[1];
+			}
+			CSVLoadFlg = true;
+
 			GameManagerInitFlg = true;
 		}
 	}
