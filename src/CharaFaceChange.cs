@@ -42,8 +42,8 @@ public class CharaFaceChange : MonoBehaviour {
 
 		// null じゃないとき
 		if(null != uisEye){
-			// Blink frames always come from eye set 0, whichever set SwitchFace last chose.
-			uisEye.spriteName = C_Eye[0].stSpriteName[No];
+			// Blink frames come from the eye set that SwitchFace last chose.
+			uisEye.spriteName = C_Eye[mIndex_Eye].stSpriteName[No];
 		}
 
 	}
@@ -63,7 +63,7 @@ public class CharaFaceChange : MonoBehaviour {
 		// The integer Random.Range excludes its maximum, so x is always 1.
 		int x = Random.Range(1,2);	// 瞬きをしてから何秒後にアニメーションを起こすか
 		float WaitTime = 0.08f;	// だんだん目玉を開けていくアニメの速度
-		int IndexLength = C_Eye[0].stSpriteName.Length;
+		int IndexLength = C_Eye[mIndex_Eye].stSpriteName.Length;
 
 
 		// 瞬き目閉じる

@@ -37,7 +37,10 @@ public class CharaManager : CharaDeclaration {
 	}
 
 	public void StopAnimation(){
-
+		if(null != goCharaAnimation)
+		{
+			Am.Stop();
+		}
 	}
 	public void ChangeCharaVOICE(int Index=0){
 
