@@ -120,7 +120,8 @@ public class CharaFaceChange : MonoBehaviour {
 			StartCoroutine ("MabatakiAnime");
 
 		} else {
-
+			// A set without a blink stops the blink that runs.
+			StopCoroutine ("MabatakiAnime");
 		}
 
 	}

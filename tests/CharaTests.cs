@@ -15,8 +15,8 @@ public class CharaTests {
 		CharaFaceChange face = new GameObject("Face").AddComponent<CharaFaceChange>();
 		UISprite eye = new GameObject("Eye").AddComponent<UISprite>();
 		UISprite mouth = new GameObject("Mouth").AddComponent<UISprite>();
-		// two eye sets of different frames, set as the inspector would
-		string[][] frames = { new[]{ "eye0_0", "eye0_1" }, new[]{ "eye1_0", "eye1_1", "eye1_2" } };
+		// eye sets of different frames, the last without a blink, set as the inspector would
+		string[][] frames = { new[]{ "eye0_0", "eye0_1" }, new[]{ "eye1_0", "eye1_1", "eye1_2" }, new[]{ "eye2_0" } };
 		System.Type faceName = typeof(CharaFaceChange).GetNestedType("ClassFaceName", BindingFlags.NonPublic);
 		System.Array eyeSets = System.Array.CreateInstance(faceName, frames.Length);
 		for(int i = 0; i < frames.Length; ++i){
@@ -38,6 +38,14 @@ public class CharaTests {
 			shown.Add(eye.spriteName);
 		}
 		Assert.True(shown.SetEquals(frames[1]), string.Join(", ", shown));
+
+		// a set without a blink ends the blink that runs
+		face.SwitchFace(1, 1);
+		face.SwitchFace(2, 0);
+		for(int i = 0; i < 200; ++i){
+			PlayerLoop.Run(Time.deltaTime);
+			Assert.Equal("eye2_0", eye.spriteName);
+		}
 	}
 
 	[Fact]
