@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, through the scenes that the start builds.
-public class JobTests {
+// The title buttons, the stand, the voice and the fade, through the scenes that the start builds.
+public class AppTests {
 
 	static bool ButtonsOn(){
 		return BtnActController.AppButtonFlg && BtnActController.GameButtonFlg;
